@@ -1,0 +1,7 @@
+namespace xscj_sql
+{
+    public partial class ShowPic
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
