@@ -72,12 +72,12 @@ namespace xscj_sql
                 myCmd.CommandType = CommandType.StoredProcedure;
                 myCmd.CommandText = "CJ_Data";
 
-                MySqlParameter xh = myCmd.Parameters.Add("@in_xh", SqlDbType.Char);
+                MySqlParameter xh = myCmd.Parameters.Add("@in_xh", MySqlDbType.String);
                 xh.Direction = ParameterDirection.Input;
 
-                MySqlParameter kch = myCmd.Parameters.Add("@in_kch", SqlDbType.Char);
+                MySqlParameter kch = myCmd.Parameters.Add("@in_kch", MySqlDbType.String);
                 kch.Direction = ParameterDirection.Input;
-                MySqlParameter stucj = myCmd.Parameters.Add("@in_cj", SqlDbType.Int);
+                MySqlParameter stucj = myCmd.Parameters.Add("@in_cj", MySqlDbType.Int32);
                 stucj.Direction = ParameterDirection.Input;
 
                 xh.Value = stuxh;
