@@ -37,7 +37,7 @@ fi
 dotnet build src/xscj_sql.csproj -nologo -v q
 fastcgi-mono-server4 /applications=/:"$ROOT/src/" /socket=tcp:127.0.0.1:9000 >"$RUN/fastcgi.log" 2>&1 &
 PIDS+=($!)
-nginx -p "$ROOT/" -c nginx.conf -e run/nginx-error.log -g 'daemon off;' &
+nginx -p "$ROOT/" -c nginx.conf -e run/nginx-error.log -g 'daemon off;' >"$RUN/nginx.log" 2>&1 &
 PIDS+=($!)
 echo "${PIDS[*]}" >"$RUN/pids"
 for _ in $(seq 120); do

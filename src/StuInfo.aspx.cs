@@ -69,6 +69,7 @@ namespace xscj_sql
         protected void GridView1_SelectedIndexChanged(object sender, EventArgs e)
         {
             Label4.Text = GridView1.SelectedRow.Cells[1].Text;       
+            SqlDataSource2.SelectCommand = this.MakeSelectSql();
         }
         /// <summary>
         /// The select command is not kept across postbacks, so paging has to rebuild it, or the

@@ -55,7 +55,7 @@ namespace xscj_sql.Tests
                 string type = Attr(m.Value, "type") ?? "text", name = Attr(m.Value, "name");
                 if (name != null && (type == "hidden" || type == "text" ||
                     (type == "checkbox" || type == "radio") && m.Value.Contains("checked")))
-                    fields[name] = Attr(m.Value, "value") ?? "on";
+                    fields[name] = Attr(m.Value, "value") ?? (type == "text" ? "" : "on");
             }
             foreach (Match m in Regex.Matches(Html, "<select([^>]*)>(.*?)</select>", RegexOptions.Singleline))
             {
@@ -65,6 +65,9 @@ namespace xscj_sql.Tests
             }
             return fields;
         }
+
+        /// <summary>网格中各行的学号（紧跟在选择链接之后的单元格）。</summary>
+        public List<string> GridIds => Regex.Matches(Html, @"</a></td><td>(\d{6})</td>").Select(m => m.Groups[1].Value).ToList();
 
         /// <summary>下拉框的选项值。</summary>
         public List<string> Options(string name) =>

@@ -5,6 +5,7 @@ namespace xscj_sql.Tests
     public class MasterPageTests
     {
         [Theory]
+        [InlineData("ImageButton1", "StuInfo.aspx", "学生信息查询")]
         [InlineData("ImageButton4", "StuCJ.aspx", "学生成绩查询")]
         public void ImageButtonPostsToItsPage(string button, string page, string title)
         {
