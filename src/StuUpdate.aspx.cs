@@ -122,7 +122,7 @@ namespace xscj_sql
                 string sql = "update xs set 照片=@zp where 学号=@xh";
 
                 MySqlCommand cmd = new MySqlCommand(sql, conn);
-                MySqlParameter para = new MySqlParameter("@zp", SqlDbType.Image);
+                MySqlParameter para = new MySqlParameter("@zp", MySqlDbType.Blob);
                 para.Value = up.FileBytes;
                 cmd.Parameters.Add(para);
                 cmd.Parameters.AddWithValue("@xh", xh);

@@ -44,6 +44,14 @@ namespace xscj_sql.Tests
 
         public string Post(params string[] pairs) => PostTo(null, default, pairs);
 
+        /// <summary>点击文字为 text 的回发链接（__doPostBack），同时提交 pairs。</summary>
+        public string ClickLink(string text, params string[] pairs)
+        {
+            var m = Regex.Match(Html, @"__doPostBack\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\)"">" + text + "</a>");
+            Assert.True(m.Success, text);
+            return Post(pairs.Concat(new[] { "__EVENTTARGET", m.Groups[1].Value, "__EVENTARGUMENT", m.Groups[2].Value }).ToArray());
+        }
+
         public string Title => Regex.Match(Html, @"<title>\s*([^<]*?)\s*</title>").Groups[1].Value;
 
         /// <summary>表单里按钮以外的字段，如浏览器提交时所带。</summary>
