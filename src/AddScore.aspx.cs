@@ -36,12 +36,8 @@ namespace xscj_sql
                     Response.Write("<script>alert('请输入成绩！')</script>");
                     return;
                 }
-                // int.Parse throws on non-numeric input such as "8a". That exception is not caught
-                // here.
-                cjint = int.Parse(cj);
-                // The accepted range is 0 through 160, even though the message says 0 to 100. For
-                // example, 150 is saved.
-                if (cjint >= 0 && cjint <= 160)
+                // Non-numeric input such as "8a" gets the same alert as a score outside 0 to 100.
+                if (int.TryParse(cj, out cjint) && cjint >= 0 && cjint <= 100)
                 { }
                 else
                 {
@@ -112,11 +108,13 @@ namespace xscj_sql
         }
         /// <summary>
         /// Caches the trimmed course number in stukch. GridView1_StuCJBind reads it, so this must
-        /// run before any rebind.
+        /// run before any rebind. GridView1 is bound first, so the scores go into the rows shown
+        /// after a page change or a save.
         /// </summary>
         protected void stuKCM_SelectedIndexChanged(object sender, EventArgs e)
         {
             stukch = DropDownList2.SelectedValue.Trim().ToString();
+            GridView1.DataBind();
             this.GridView1_StuCJBind();
             
         }
@@ -165,8 +163,11 @@ namespace xscj_sql
             }
             finally
             {
-                // If Open or ExecuteReader throws, mysdr is still null and this Close throws.
-                mysdr.Close();
+                // If Open or ExecuteReader throws, mysdr is still null.
+                if (mysdr != null)
+                {
+                    mysdr.Close();
+                }
                 conn.Close();
             }
         }

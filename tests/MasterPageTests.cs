@@ -7,6 +7,7 @@ namespace xscj_sql.Tests
         [Theory]
         [InlineData("ImageButton1", "StuInfo.aspx", "学生信息查询")]
         [InlineData("ImageButton2", "StuUpdate.aspx", "学生信息更新！")]
+        [InlineData("ImageButton3", "AddScore.aspx", "学生成绩添加")]
         [InlineData("ImageButton4", "StuCJ.aspx", "学生成绩查询")]
         public void ImageButtonPostsToItsPage(string button, string page, string title)
         {
