@@ -92,7 +92,7 @@ namespace xscj_sql.Tests
         {
             var response = client.Send(request);
             Url = response.RequestMessage.RequestUri.ToString();
-            ContentType = response.Content.Headers.ContentType?.MediaType;
+            ContentType = response.Content.Headers.ContentType?.ToString();
             Bytes = response.Content.ReadAsByteArrayAsync().Result;
             Html = System.Text.Encoding.UTF8.GetString(Bytes);
             Assert.True(response.IsSuccessStatusCode, Html);

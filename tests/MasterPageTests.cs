@@ -16,6 +16,7 @@ namespace xscj_sql.Tests
             b.PostTo(page, default, "ctl00$" + button + ".x", "3", "ctl00$" + button + ".y", "3");
             Assert.EndsWith(page, b.Url);
             Assert.Equal(title, b.Title);
+            Assert.Equal("text/html; charset=utf-8", b.ContentType);
         }
     }
 }
