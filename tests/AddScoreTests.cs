@@ -11,8 +11,8 @@ namespace xscj_sql.Tests
         {
             var b = new Browser();
             b.Get("AddScore.aspx");
-            b.Post("__EVENTTARGET", C + "DropDownList1", C + "DropDownList1", "计算机");
-            b.Post("__EVENTTARGET", C + "DropDownList2", C + "DropDownList2", course);
+            b.Choose("DropDownList1", "计算机");
+            b.Choose("DropDownList2", course);
             return b;
         }
 
@@ -27,8 +27,8 @@ namespace xscj_sql.Tests
 
         static Browser Reopen(Browser b)
         {
-            b.Post("__EVENTTARGET", C + "DropDownList2", C + "DropDownList2", "102");
-            b.Post("__EVENTTARGET", C + "DropDownList2", C + "DropDownList2", "103");
+            b.Choose("DropDownList2", "102");
+            b.Choose("DropDownList2", "103");
             return b;
         }
 

@@ -44,6 +44,9 @@ namespace xscj_sql.Tests
 
         public string Post(params string[] pairs) => PostTo(null, default, pairs);
 
+        /// <summary>在自动回发的下拉框 list 中选 value。</summary>
+        public string Choose(string list, string value) => Post("__EVENTTARGET", C + list, C + list, value);
+
         /// <summary>点击文字为 text 的回发链接（__doPostBack），同时提交 pairs。</summary>
         public string ClickLink(string text, params string[] pairs)
         {

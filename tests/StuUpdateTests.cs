@@ -21,12 +21,12 @@ namespace xscj_sql.Tests
             return b;
         }
 
-        static Browser Choose(string xh)
+        static Browser ChooseStudent(string xh)
         {
             var b = new Browser();
             b.Get("StuUpdate.aspx");
-            b.Post("__EVENTTARGET", C + "zymlist", C + "zymlist", "数学");
-            b.Post("__EVENTTARGET", C + "xhlist", C + "xhlist", xh);
+            b.Choose("zymlist", "数学");
+            b.Choose("xhlist", xh);
             return b;
         }
 
@@ -34,11 +34,11 @@ namespace xscj_sql.Tests
         public void InsertNeedsMajor()
         {
             Assert.Contains("alert('添加成功！')", Insert("200301", "测试甲", "数学").Html);
-            Assert.Contains("<td>姓名</td><td>测试甲</td>", Choose("200301").Html);
-            Assert.Contains("<td>出生日期</td><td>2003-05-06</td>", Choose("200301").Html);
+            var b = ChooseStudent("200301");
+            Assert.Contains("<td>姓名</td><td>测试甲</td>", b.Html);
+            Assert.Contains("<td>出生日期</td><td>2003-05-06</td>", b.Html);
 
             Assert.Contains("alert('请输入专业')", Insert("200306", "无专业", "").Html);
-            var b = new Browser();
             b.Get("StuCJ.aspx");
             b.Post(C + "TextBox1", "200306", C + "Button1", "查询");
             Assert.DoesNotContain("<td>", b.Html);
@@ -48,14 +48,14 @@ namespace xscj_sql.Tests
         public void EditWithCalendarThenUpdate()
         {
             Insert("200302", "测试乙", "数学");
-            var b = Choose("200302");
+            var b = ChooseStudent("200302");
             b.ClickLink("编辑");
             b.Post(Box(b, "姓名"), "测试丙", D + "CheckBox1", "on", D + "Button2", "选择日期");
             var day = Regex.Match(b.Html, @"__doPostBack\('([^']*Calendar1)','(\d+)'\)[^>]*>15</a>");
             b.Post("__EVENTTARGET", day.Groups[1].Value, "__EVENTARGUMENT", day.Groups[2].Value);
             Assert.Contains("alert('编辑成功')", b.ClickLink("更新"));
 
-            b = Choose("200302");
+            b = ChooseStudent("200302");
             Assert.Contains("<td>姓名</td><td>测试丙</td>", b.Html);
             Assert.Contains("<td>性别</td><td>男</td>", b.Html);
             var date = new DateTime(2000, 1, 1).AddDays(int.Parse(day.Groups[2].Value));
@@ -67,8 +67,8 @@ namespace xscj_sql.Tests
         {
             Insert("200303", "测试丁", "数学");
             Insert("200304", "测试戊", "数学");
-            Assert.Contains("alert('删除成功！')", Choose("200303").ClickLink("删除"));
-            var b = Choose("200304");
+            Assert.Contains("alert('删除成功！')", ChooseStudent("200303").ClickLink("删除"));
+            var b = ChooseStudent("200304");
             Assert.DoesNotContain("200303", b.Options(C + "xhlist"));
             Assert.Contains("200304", b.Options(C + "xhlist"));
         }
@@ -77,7 +77,7 @@ namespace xscj_sql.Tests
         public void UploadPhotoInEditMode()
         {
             Insert("200305", "测试己", "数学");
-            var b = Choose("200305");
+            var b = ChooseStudent("200305");
             b.ClickLink("编辑");
             var photo = Convert.FromHexString("47494638396101000100800000000000FFFFFF21F90401000000002C00000000010001000002024C01003B");
             b.PostTo(null, (D + "EditUpload", photo), D + "uploadBtn", "上传");
