@@ -12,7 +12,7 @@ namespace xscj_sql.Tests
 {
     /// <summary>
     /// 像浏览器一样取页面并回发表单：所有隐藏字段、每个下拉框的选中项、文本框、选中的复选框和单选按钮，
-    /// 再加上测试给的字段（__EVENTTARGET、按钮名等；值为 null 的字段不发送）。
+    /// 再加上测试给的字段（__EVENTTARGET、按钮名等）。
     /// </summary>
     public class Browser
     {
@@ -29,7 +29,7 @@ namespace xscj_sql.Tests
         {
             var fields = Fields();
             for (int i = 0; i < pairs.Length; i += 2)
-                if (pairs[i + 1] == null) fields.Remove(pairs[i]); else fields[pairs[i]] = pairs[i + 1];
+                fields[pairs[i]] = pairs[i + 1];
             HttpContent content = new FormUrlEncodedContent(fields);
             if (file.Item1 != null)
             {
@@ -58,7 +58,7 @@ namespace xscj_sql.Tests
         public string Title => Regex.Match(Html, @"<title>\s*([^<]*?)\s*</title>").Groups[1].Value;
 
         /// <summary>表单里按钮以外的字段，如浏览器提交时所带。</summary>
-        public Dictionary<string, string> Fields()
+        Dictionary<string, string> Fields()
         {
             var fields = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(Html, "<input([^>]*)>"))
