@@ -214,14 +214,14 @@ namespace xscj_sql
         /// <summary>
         /// The Controls[0] casts assume rows 0, 1, 2 and 6 are bound fields in edit/insert mode,
         /// where the first control is a TextBox. Row 4 uses a template holding TextBox1. Values are
-        /// HTML-encoded before they are stored.
+        /// stored as typed; the view encodes them when it shows them.
         /// </summary>
         protected void DetailsView1_ItemInserting(object sender, DetailsViewInsertEventArgs e)
         {
             int xb =1;
-            string xh = Server.HtmlEncode((((TextBox)DetailsView1.Rows[0].Cells[1].Controls[0]).Text));
-            string xm =Server.HtmlEncode((((TextBox)DetailsView1.Rows[1].Cells[1].Controls[0]).Text));
-            string zym = Server.HtmlEncode((((TextBox)DetailsView1.Rows[2].Cells[1].Controls[0]).Text));
+            string xh = (((TextBox)DetailsView1.Rows[0].Cells[1].Controls[0]).Text);
+            string xm =(((TextBox)DetailsView1.Rows[1].Cells[1].Controls[0]).Text);
+            string zym = (((TextBox)DetailsView1.Rows[2].Cells[1].Controls[0]).Text);
             // Only the major is required. An empty 学号 or name is passed through to the INSERT.
             if (zym == string.Empty)
             {
@@ -238,8 +238,8 @@ namespace xscj_sql
             {
                 xb = 0;
             }
-            string csrq = Server.HtmlEncode(((TextBox)DetailsView1.Rows[4].Cells[1].FindControl("TextBox1")).Text);
-            string beizhu = Server.HtmlEncode((((TextBox)DetailsView1.Rows[6].Cells[1].Controls[0]).Text));
+            string csrq = ((TextBox)DetailsView1.Rows[4].Cells[1].FindControl("TextBox1")).Text;
+            string beizhu = (((TextBox)DetailsView1.Rows[6].Cells[1].Controls[0]).Text);
             string connStr =
             ConfigurationManager.ConnectionStrings["xscjConnectionString"].ConnectionString;
             string insertSql ="INSERT INTO XS (学号,姓名,专业名,性别,出生日期,备注)" + " VALUES (@xh,@xm,@zym,@xb,@csrq,@beizhu)";
@@ -287,8 +287,6 @@ namespace xscj_sql
             string beizhu = ((TextBox)DetailsView1.Rows[6].Cells[1].Controls[0]).Text;
             string connStr =
           ConfigurationManager.ConnectionStrings["xscjConnectionString"].ConnectionString;
-           // Unlike insert, these values are not HTML-encoded, so the same text can be stored in
-           // two different forms.
            string updateSql = "update xs set 姓名=@xm,专业名=@zym,性别=@xb,出生日期=@csrq,备注=@beizhu" + " where 学号=@xh";
            MySqlConnection conn = new MySqlConnection(connStr);
 
@@ -302,9 +300,9 @@ namespace xscj_sql
                myComm.Parameters.AddWithValue("@csrq", csrq);
                myComm.Parameters.AddWithValue("@beizhu", beizhu);
                myComm.Parameters.AddWithValue("@xh", xhlist.SelectedValue);
-               DetailsView1.DataSource = myComm.ExecuteReader();
+               myComm.ExecuteNonQuery();
                Response.Write("<script>alert('编辑成功')</script>");
-               DetailsView1.DataBind();
+               this.DetailsDateBin();
            }
            catch
            {

@@ -33,9 +33,9 @@ namespace xscj_sql.Tests
         [Fact]
         public void InsertNeedsMajor()
         {
-            Assert.Contains("alert('添加成功！')", Insert("200301", "测试甲", "数学").Html);
+            Assert.Contains("alert('添加成功！')", Insert("200301", "测试&甲", "数学").Html);
             var b = ChooseStudent("200301");
-            Assert.Contains("<td>姓名</td><td>测试甲</td>", b.Html);
+            Assert.Contains("<td>姓名</td><td>测试&amp;甲</td>", b.Html);
             Assert.Contains("<td>出生日期</td><td>2003-05-06</td>", b.Html);
 
             Assert.Contains("alert('请输入专业')", Insert("200306", "无专业", "").Html);
@@ -54,6 +54,7 @@ namespace xscj_sql.Tests
             var day = Regex.Match(b.Html, @"__doPostBack\('([^']*Calendar1)','(\d+)'\)[^>]*>15</a>");
             b.Post("__EVENTTARGET", day.Groups[1].Value, "__EVENTARGUMENT", day.Groups[2].Value);
             Assert.Contains("alert('编辑成功')", b.ClickLink("更新"));
+            Assert.Contains("value=\"测试丙\"", b.Html);
 
             b = ChooseStudent("200302");
             Assert.Contains("<td>姓名</td><td>测试丙</td>", b.Html);
