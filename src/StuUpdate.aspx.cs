@@ -219,9 +219,9 @@ namespace xscj_sql
         protected void DetailsView1_ItemInserting(object sender, DetailsViewInsertEventArgs e)
         {
             int xb =1;
-            string xh = (((TextBox)DetailsView1.Rows[0].Cells[1].Controls[0]).Text);
-            string xm =(((TextBox)DetailsView1.Rows[1].Cells[1].Controls[0]).Text);
-            string zym = (((TextBox)DetailsView1.Rows[2].Cells[1].Controls[0]).Text);
+            string xh = ((TextBox)DetailsView1.Rows[0].Cells[1].Controls[0]).Text;
+            string xm = ((TextBox)DetailsView1.Rows[1].Cells[1].Controls[0]).Text;
+            string zym = ((TextBox)DetailsView1.Rows[2].Cells[1].Controls[0]).Text;
             // Only the major is required. An empty 学号 or name is passed through to the INSERT.
             if (zym == string.Empty)
             {
@@ -239,7 +239,7 @@ namespace xscj_sql
                 xb = 0;
             }
             string csrq = ((TextBox)DetailsView1.Rows[4].Cells[1].FindControl("TextBox1")).Text;
-            string beizhu = (((TextBox)DetailsView1.Rows[6].Cells[1].Controls[0]).Text);
+            string beizhu = ((TextBox)DetailsView1.Rows[6].Cells[1].Controls[0]).Text;
             string connStr =
             ConfigurationManager.ConnectionStrings["xscjConnectionString"].ConnectionString;
             string insertSql ="INSERT INTO XS (学号,姓名,专业名,性别,出生日期,备注)" + " VALUES (@xh,@xm,@zym,@xb,@csrq,@beizhu)";
