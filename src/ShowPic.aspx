@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ShowPic.cs" Inherits="xscj_sql.ShowPic" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ShowPic.aspx.cs" Inherits="xscj_sql.ShowPic" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title></title></head>
