@@ -6,7 +6,7 @@
     <asp:Label ID="Label2" runat="server" Text="学号："></asp:Label>
     <asp:DropDownList ID="xhlist" runat="server" AutoPostBack="True" DataSourceID="SqlDataSource2" DataTextField="学号" DataValueField="学号"
         OnDataBound="xhlist_DataBound" OnSelectedIndexChanged="xhlist_SelectedIndexChanged"></asp:DropDownList>
-    <%-- 由 DetailsDateBin 绑定；代码按行号 0 到 7 找各行的控件 --%>
+    <%-- 由 DetailsDataBind 绑定；代码按行号 0 到 7 找各行的控件 --%>
     <asp:DetailsView ID="DetailsView1" runat="server" AutoGenerateRows="False" OnModeChanging="DetailsView1_ModeChanging"
         OnItemDeleting="DetailsView1_ItemDeleting" OnItemInserting="DetailsView1_ItemInserting" OnItemUpdating="DetailsView1_ItemUpdating">
         <Fields>

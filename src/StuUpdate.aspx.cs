@@ -57,7 +57,7 @@ namespace xscj_sql
         /// selection binds no rows. The reader is bound before the connection closes in finally,
         /// because DataBind has to consume it while it is still open.
         /// </summary>
-        protected void DetailsDateBin()
+        protected void DetailsDataBind()
         {
             string connStr =
             ConfigurationManager.ConnectionStrings["xscjConnectionString"].ConnectionString;
@@ -159,19 +159,19 @@ namespace xscj_sql
             else if (e.NewMode == DetailsViewMode.Edit)
             {
                 DetailsView1.ChangeMode(DetailsViewMode.Edit);
-                this.DetailsDateBin();
+                this.DetailsDataBind();
             }
             else if (e.CancelingEdit == true)//取消编辑学生信息时进入编辑处理
             {
                 if (DetailsView1.CurrentMode == DetailsViewMode.Insert)
                 {
                     DetailsView1.ChangeMode(DetailsViewMode.ReadOnly );
-                    this.DetailsDateBin();
+                    this.DetailsDataBind();
                 }
                 else if (DetailsView1.CurrentMode == DetailsViewMode.Edit)
                 {
                     DetailsView1.ChangeMode(DetailsViewMode.ReadOnly);
-                    this.DetailsDateBin();
+                    this.DetailsDataBind();
                 }
             }        
         }
@@ -302,7 +302,7 @@ namespace xscj_sql
                myComm.Parameters.AddWithValue("@xh", xhlist.SelectedValue);
                myComm.ExecuteNonQuery();
                Response.Write("<script>alert('编辑成功')</script>");
-               this.DetailsDateBin();
+               this.DetailsDataBind();
            }
            catch
            {
@@ -318,12 +318,12 @@ namespace xscj_sql
         /// </summary>
         protected void xhlist_DataBound(object sender, EventArgs e)
         {
-            this.DetailsDateBin();
+            this.DetailsDataBind();
         
         }
         protected void xhlist_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.DetailsDateBin();
+            this.DetailsDataBind();
         }
     }
 }
