@@ -27,7 +27,7 @@ namespace xscj_sql
         {
             string cj = null; //要插入的成绩
             int cjint = 0; //成绩——整数类型
-            string SelectValue = ((RadioButtonList)GridView1.SelectedRow.Cells[3].FindControl("RadioButtonList1")).Text.ToString();
+            string SelectValue = ((RadioButtonList)GridView1.SelectedRow.Cells[3].FindControl("RadioButtonList1")).Text;
             if (SelectValue == "保存")
             {
                 cj = ((TextBox)(GridView1.SelectedRow.Cells[3].FindControl("TextBox1"))).Text;
@@ -113,7 +113,7 @@ namespace xscj_sql
         /// </summary>
         protected void stuKCM_SelectedIndexChanged(object sender, EventArgs e)
         {
-            stukch = DropDownList2.SelectedValue.Trim().ToString();
+            stukch = DropDownList2.SelectedValue.Trim();
             GridView1.DataBind();
             this.GridView1_StuCJBind();
             
@@ -147,7 +147,7 @@ namespace xscj_sql
                     string cjstr = mysdr["成绩"].ToString();
                     foreach (GridViewRow gvr in GridView1.Rows)
                     {
-                        string gvrxh = gvr.Cells[1].Text.Trim().ToString();
+                        string gvrxh = gvr.Cells[1].Text.Trim();
                         if (gvrxh == xhstr)
                         {
                             ((TextBox)(gvr.Cells[3].FindControl("TextBox1"))).Text = cjstr;

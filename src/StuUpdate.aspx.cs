@@ -181,7 +181,6 @@ namespace xscj_sql
         /// </summary>
         protected void DetailsView1_ItemDeleting(object sender, DetailsViewDeleteEventArgs e)
         {
-            string zym = zymlist.SelectedValue;
             string connStr =
             ConfigurationManager.ConnectionStrings["xscjConnectionString"].ConnectionString;
             string sqlStr = "delete from xs where 学号=@xh";
